@@ -36,6 +36,7 @@ public class JobTests
         StringWriter output = new StringWriter();
         Console.SetOut(output);
         Program.Main();
+        File.Delete(path);
         Assert.DoesNotContain("Exception", output.ToString());
         Assert.EndsWith(string.Format(screen, path), output.ToString());
     }
