@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -40,13 +41,13 @@ public class SimulationScript : MonoBehaviour
             {
                 for (int particle = 0; particle < particleNumber; particle++)
                 {
-                    // Each field is "x,y" in the current culture's number format; z stays 0.
-                    positions[frame, particle] = new Vector3(float.Parse(data[particle].Split(',')[0]), float.Parse(data[particle].Split(',')[1]));
+                    // Each field is "x,y" with point decimals; z stays 0.
+                    positions[frame, particle] = new Vector3(float.Parse(data[particle].Split(',')[0], CultureInfo.InvariantCulture), float.Parse(data[particle].Split(',')[1], CultureInfo.InvariantCulture));
                 }
             }
         }
 
-        float particleSize = float.Parse(simulationData[0]);
+        float particleSize = float.Parse(simulationData[0], CultureInfo.InvariantCulture);
 
         particles = new GameObject[particleNumber];
 
