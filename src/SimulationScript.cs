@@ -98,7 +98,7 @@ public class SimulationScript : MonoBehaviour
     [Obsolete]
     string GetText(string path)
     {
-        WWW WWW_file = new WWW("file:///" + path.Replace('\\','/'));
+        using WWW WWW_file = new WWW("file:///" + path.Replace('\\','/'));
         return WWW_file.text;
     }
 

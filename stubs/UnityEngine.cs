@@ -31,7 +31,6 @@ namespace UnityEngine
         {
             GameObject clone = new GameObject(original.name + "(Clone)");
             clone.transform.position = position;
-            clone.transform.rotation = rotation;
             return clone;
         }
     }
@@ -104,9 +103,10 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => Keys.Contains(key.ToString().ToLower());
     }
 
-    public class WWW(string url)
+    public class WWW(string url) : IDisposable
     {
         public readonly string text = File.ReadAllText(url.Substring("file:///".Length));
+        public void Dispose() { }
     }
 }
 
